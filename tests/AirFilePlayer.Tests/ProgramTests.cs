@@ -21,7 +21,9 @@ namespace AirFilePlayer.Tests
         {
             var file = Path.GetTempFileName();
             File.WriteAllText(file, "<timeline duration=\"2.5\"/>");
-            Assert.Contains("Cued \"Test Item\" (25000000 ticks) as item 1 of 2", Run("localhost\\0", file));
+            var output = Run("localhost\\0", file);
+            File.Delete(file);
+            Assert.Contains("Cued \"Test Item\" (25000000 ticks) as item 1 of 2", output);
         }
 
         [Fact]

@@ -32,7 +32,7 @@ namespace AirFilePlayer
 
                 if (doc.DocumentElement == null) return;
                
-                var durationValue = double.Parse(doc.DocumentElement.Attributes.GetNamedItem("duration").Value);
+                var durationValue = double.Parse(doc.DocumentElement.Attributes.GetNamedItem("duration").Value, System.Globalization.CultureInfo.InvariantCulture);
 
                 Console.WriteLine($"Duration: {durationValue}");
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using Xunit;
@@ -21,6 +22,7 @@ namespace AirFilePlayer.Tests
         {
             var file = Path.GetTempFileName();
             File.WriteAllText(file, "<timeline duration=\"2.5\"/>");
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             var output = Run("localhost\\0", file);
             File.Delete(file);
             Assert.Contains("Cued \"Test Item\" (25000000 ticks) as item 1 of 2", output);

@@ -54,8 +54,7 @@ namespace AirFilePlayer
                 cin.AddItem(item);
 
                 //add the second empty "roll over" item
-                var item2 = new Cinegy.Air.Control.Item();
-                cin.AddItem(item2);
+                cin.AddItem(new Cinegy.Air.Control.Item());
 
                 cin.CueItem(item.Id);
 

@@ -43,7 +43,7 @@ namespace AirFilePlayer
                 cin.ClearAll();
                 var item = new Cinegy.Air.Control.Item
                 {
-                    Duration = (ulong) (durationValue*1e7),
+                    Duration = (ulong) (durationValue*TimeSpan.TicksPerSecond),
                     Id = Guid.NewGuid(),
                     ActiveAspect = Cinegy.Air.Control.Aspect.Aspect_16_9,
                     Description = "Test Item",
